@@ -42,10 +42,14 @@ namespace rentaDex
             }
         }
 
-        public void ExecuteSql_WithNonQuery(String sql) {
+        /// <summary>
+        /// The parameters are bound in order to the '?' marks of the SQL.
+        /// </summary>
+        public void ExecuteSql_WithNonQuery(String sql, params OleDbParameter[] parameters) {
             try {
                 OpenConnection();
                 command = new OleDbCommand(sql, conn);
+                command.Parameters.AddRange(parameters);
                 command.CommandType = CommandType.Text;
                 // A timeout of 0 makes the command wait with no time limit.
                 command.CommandTimeout = 0;
@@ -60,14 +64,15 @@ namespace rentaDex
 
         /// <summary>
         /// Returns the first table of the result, or null when the query threw before filling or
-        /// produced no result set.
+        /// produced no result set. The parameters are bound in order to the '?' marks of the SQL.
         /// </summary>
-        public DataTable ExecuteSql_GetDataTable(String sql) {
+        public DataTable ExecuteSql_GetDataTable(String sql, params OleDbParameter[] parameters) {
             DataTable returnTable = null;            
             DataSet ds = new DataSet();
             try {
                 OpenConnection();
                 command = new OleDbCommand(sql, conn);
+                command.Parameters.AddRange(parameters);
                 command.CommandType = CommandType.Text;
                 command.CommandTimeout = 0;
                 adapter = new OleDbDataAdapter(command);

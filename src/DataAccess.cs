@@ -92,7 +92,8 @@ namespace rentaDex
         }
 
         /// <summary>
-        /// Returns null when opening or executing the command throws.
+        /// Returns null when opening or executing the command throws. Otherwise the connection
+        /// stays open for the reader, and closing the reader closes it.
         /// </summary>
         public OleDbDataReader ExecuteSql_GetDataReader(String sql) {
             OleDbDataReader dr = null;
@@ -101,12 +102,14 @@ namespace rentaDex
                 command = new OleDbCommand(sql, conn);
                 command.CommandType = CommandType.Text;
                 command.CommandTimeout = 0;
-                dr = command.ExecuteReader();
+                dr = command.ExecuteReader(CommandBehavior.CloseConnection);
             } catch (Exception ee) {
                 MessageBox.Show(ee.Message);                
             } finally {
-                CloseConnection();
-                command.Dispose();
+                if (dr == null) {
+                    CloseConnection();
+                    command.Dispose();
+                }
             }
             return dr;
         }

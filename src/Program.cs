@@ -104,6 +104,8 @@ namespace rentaDex
             {
                 Application.Run(new frmMain());
             }
+            // Held to the end, or the collector may release the mutex while the program runs.
+            GC.KeepAlive(mutex);
         }
     }
 }

@@ -70,7 +70,7 @@ namespace System.Data.OleDb
 
 		public int ExecuteNonQuery() { return Bound().ExecuteNonQuery(); }
 
-		public OleDbDataReader ExecuteReader() { return new OleDbDataReader(Bound().ExecuteReader()); }
+		public OleDbDataReader ExecuteReader(CommandBehavior behavior) { return new OleDbDataReader(Bound().ExecuteReader(behavior)); }
 
 		public void Dispose() { sqlite.Dispose(); }
 	}
@@ -80,6 +80,12 @@ namespace System.Data.OleDb
 		internal readonly SqliteDataReader Sqlite;
 
 		internal OleDbDataReader(SqliteDataReader reader) { Sqlite = reader; }
+
+		public bool Read() { return Sqlite.Read(); }
+
+		public object this[int ordinal] { get { return Sqlite[ordinal]; } }
+
+		public void Close() { Sqlite.Close(); }
 	}
 
 	public class OleDbDataAdapter : IDisposable

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using rentaDex;
 using Xunit;
 
-// frmMain's own jobs, through the form as InitializeComponent wires it.
+// frmMain's own jobs, through the form as InitializeComponent wires it, and the reader of DataAccess.
 public class MainTests
 {
 	[Fact]
@@ -24,6 +24,19 @@ public class MainTests
 		Assert.Equal("5", Ui.Get<TextBox>(main, "textBoxMaxValue").Text);
 		Assert.StartsWith("3-", Ui.Get<ComboBox>(main, "comboBoxCheckFlag").Text);
 		main.Close();
+	}
+
+	[Fact]
+	public void DataReaderReadsEveryRow()
+	{
+		Ui.NewDatabase(Ui.Item(1, "a"), Ui.Item(2, "b"));
+		var reader = new DataAccess().ExecuteSql_GetDataReader("select ItemName from tmItemList order by ID");
+		Assert.True(reader.Read());
+		Assert.Equal("a", reader[0]);
+		Assert.True(reader.Read());
+		Assert.Equal("b", reader[0]);
+		Assert.False(reader.Read());
+		reader.Close();
 	}
 
 	[Fact]

@@ -124,7 +124,7 @@ namespace rentaDex
 			// N1 can only be chosen from 1 to 100.
 			for(int i=1;i<=100;i++)
 			{
-				comboBoxN1.Items.Add((i).ToString());
+				comboBoxN1.Items.Add(i.ToString());
 			}
 			comboBoxNeedTest.Items.Clear();
 			comboBoxNeedTest.Items.Add("0");
@@ -1009,8 +1009,8 @@ namespace rentaDex
         {
             // The ratio is taken against the size captured at load, e.g. 1200 / 1000 = 1.2. Before
             // load, X and Y are 0.
-            float newx = (this.Width) / X;    //窗体宽度与程序原始宽度的比率
-            float newy = (this.Height) / Y;   //窗体高度与程序原始高度的比率
+            float newx = this.Width / X;    //窗体宽度与程序原始宽度的比率
+            float newy = this.Height / Y;   //窗体高度与程序原始高度的比率
             setControls(newx, newy, this);   //调用方法修改窗体上所有控件
         }
 
@@ -1049,9 +1049,9 @@ namespace rentaDex
                     con.Width = (int)temp;
                     temp = Convert.ToSingle(mytag[1]) * newy;
                     con.Height = (int)temp;
-                    temp = (Convert.ToSingle(mytag[2])) * newx;
+                    temp = Convert.ToSingle(mytag[2]) * newx;
                     con.Left = (int)temp;
-                    temp = (Convert.ToSingle(mytag[3])) * newy;
+                    temp = Convert.ToSingle(mytag[3]) * newy;
                     con.Top = (int)temp;
                     // The font is reset to its recorded size and is not scaled.
                     temp = Convert.ToSingle(mytag[4]);
